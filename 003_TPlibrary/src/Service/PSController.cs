@@ -1,0 +1,78 @@
+using System;
+using TP_library.Data;
+using TP_library.Business;
+
+namespace TP_library.Service
+{
+    /// <summary>
+    /// Static entry point for stepping the simulation; it shares one Watcher and the global timer
+    /// across all callers.
+    /// </summary>
+    public static class PSController
+    {
+        #region Members
+        public static Watcher oWatcher = new Watcher();
+
+        #endregion //Members
+        #region Methods
+        /// <summary>
+        /// Advances time by one unit, then runs the watcher repeatedly, because each RunWatch call
+        /// handles at most one event. The loop ends only when a pass fires no event.
+        /// </summary>
+        public static int MoveToNextSimulationStep()
+        {
+            int iActualTime = GlobalTimer.MoveToNextTimeUnit();
+            
+            while (true)
+            {
+                bool bSetEvent = oWatcher.RunWatch(iActualTime);
+                if (!bSetEvent)
+                    break;
+            }
+            return iActualTime;
+        }
+        public static bool MoveToSimulationStep(int iSimulationStep)
+        {
+            return GlobalTimer.GoToTimeUnit(iSimulationStep);
+        }
+        public static int GetActualSimulationTime()
+        {
+            return GlobalTimer.GetActualSimulationTime();
+        }
+        /// <summary>
+        /// Resets time to zero and discards all watched places and transits along with the event
+        /// subscriptions, so handlers must be attached again.
+        /// </summary>
+        public static void RestartWatcher()
+        {
+            GlobalTimer.ActualTime = 0;
+            oWatcher = new Watcher();
+        }
+        /// <summary>
+        /// Runs every transit in order and throws on the first one that reports failure, leaving
+        /// the earlier transits already run.
+        /// </summary>
+        public static int MakeAllTransits()
+        {
+            int iCount = 0;
+            foreach (Transit oTransit in TreeData.AllTransits)
+            {
+                #region Transit for Sign
+                if (!oTransit.RunTransit())
+                    throw new Exception("Not implemented");
+                iCount++;
+                #endregion //Transit for Sign
+            }
+            return iCount;
+        }
+        public static bool MakeTransit(string sName)
+        {
+            throw new Exception("Not implemented");
+        }
+        public static bool MakeTransit(int iId)
+        {
+            throw new Exception("Not implemented");
+        }
+        #endregion //Methods
+    }
+}

@@ -1,0 +1,11 @@
+using TP_library.Business;
+
+
+namespace TP_library.Service
+{
+    /// <summary>
+    /// Signature for notifying that a vehicle reached a place through a transit.
+    /// </summary>
+    public delegate void SignArriveToPlaceEventHandler(int iSignArrivedToPlaceId, int iTransactionId, int iSignId);
+    public delegate void SignLeavePlaceEventHandler(int iPlaceId, int iSignGoViaTransitId, int iSignId);
+}
