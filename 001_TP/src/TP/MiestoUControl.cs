@@ -250,10 +250,11 @@ namespace TP
                     new PointF(10*mdiForm1.zoomed,0),
                 };
 
-                // One point type per point. It must stay the same length as points.
+                // One point type per point. It must stay the same length as points; the last one
+                // (129) closes the figure, or libgdiplus makes an empty region of it.
                 byte[] byteArray =  //ramceky miesta
                 {
-                    1,1,1,1,1,1,1,1
+                    1,1,1,1,1,1,1,129
                 };
 
                 GraphicsPath gp = new GraphicsPath(points, byteArray);
