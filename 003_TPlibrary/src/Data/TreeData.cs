@@ -151,14 +151,18 @@ namespace TP_library.Data
             }
         }
         /// <summary>
-        /// Clears only the transit's own end references; the places' transit lists are left
-        /// untouched, and an unknown Id does nothing.
+        /// Unlinks the transit from the transit lists of its end places and clears its end
+        /// references; an unknown Id does nothing.
         /// </summary>
         public static void UpdateTransit(int iTransitId)
         {
             if (GetTransit(iTransitId) != null)
             {
                 Transit oTransit = GetTransit(iTransitId);
+                if (oTransit.InputPlace != null)
+                    oTransit.InputPlace.OutputTransitList.Remove(oTransit);
+                if (oTransit.OutputPlace != null)
+                    oTransit.OutputPlace.InputTransitList.Remove(oTransit);
                 oTransit.InputPlace = null;
                 oTransit.OutputPlace = null;
             }
