@@ -30,9 +30,16 @@ namespace TP_library.Business
             return ActualTime;
         }
 
+        /// <summary>
+        /// Moves the clock forward to the time unit; a unit before the actual time leaves the
+        /// clock as it is and returns false.
+        /// </summary>
         public static bool GoToTimeUnit(int iTimeUnit)
         {
-            throw new Exception("Not implemented");
+            if (iTimeUnit < ActualTime)
+                return false;
+            ActualTime = iTimeUnit;
+            return true;
         }
     }
 }

@@ -65,13 +65,27 @@ namespace TP_library.Service
             }
             return iCount;
         }
+        /// <summary>
+        /// Runs the transit with this name; a name that no transit has throws.
+        /// </summary>
         public static bool MakeTransit(string sName)
         {
-            throw new Exception("Not implemented");
+            foreach (Transit oTransit in TreeData.AllTransits)
+            {
+                if (oTransit.Name == sName)
+                    return oTransit.RunTransit();
+            }
+            throw new ObjectNotFoundException();
         }
+        /// <summary>
+        /// Runs the transit with this id; an id that no transit has throws.
+        /// </summary>
         public static bool MakeTransit(int iId)
         {
-            throw new Exception("Not implemented");
+            Transit oTransit = TreeData.GetTransit(iId);
+            if (oTransit == null)
+                throw new ObjectNotFoundException();
+            return oTransit.RunTransit();
         }
         #endregion //Methods
     }
