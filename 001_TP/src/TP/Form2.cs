@@ -478,7 +478,7 @@ public class Form2 : System.Windows.Forms.Form
 			TP_library.Data.TreeData.AddTransit(oTransit2);
 			// Every transition control owns two model transits, one per direction: id_num and
 			// id_num*100, e.g. 16 and 1600. GetPrechodbyID relies on ids above 1000 being such
-			// twins, which holds only while id_num stays at 10 or more and below 1000.
+			// twins, which holds only while id_num stays from 11 up to 1000.
 			oTransit2 = new TP_library.Business.Transit(id_num * 100, 1);
 			TP_library.Data.TreeData.AddTransit(oTransit2);
 

@@ -104,8 +104,9 @@ namespace TP
         }
 
         /// <summary>
-        /// Reads and writes the length on the TreeData transit with this ID, so ID must be set
-        /// before this is used; setting it also refreshes the labels.
+        /// Reads the length of the TreeData transit with this ID and writes it to both transits
+        /// (ID and ID * 100), so ID must be set before this is used; setting it also refreshes
+        /// the labels.
         /// </summary>
         public int length
         {
@@ -118,6 +119,7 @@ namespace TP
             {
                 Transit vah = TreeData.GetTransit(this.ID);
                 vah.Length = value;
+                TreeData.GetTransit(this.ID * 100).Length = value;
                 this.UpdateLabel();
                 this.Refresh();
             }
