@@ -48,6 +48,8 @@ namespace TP.Tests
 
             Assert.Equal(200 - 19, m.Left);
             Assert.Equal(150 - 19, m.Top);
+            using (System.Drawing.Graphics g = m.CreateGraphics())
+                Assert.False(m.Region.IsEmpty(g));
             Assert.NotNull(TreeData.GetPlace(m.ID));
             Assert.Equal("Nové miesto pridané v: Chart", main.toolStripStatusLabel1.Text);
             Assert.EndsWith("*", Chart.Text);
