@@ -113,5 +113,22 @@ namespace TP.Tests
             Assert.Equal(0, main.simstep);
             Assert.Equal(0, GlobalTimer.ActualTime);
         }
+
+        [Fact]
+        public void RemovedPlace_IsNoLongerReachable()
+        {
+            Click("Demo");
+            Answer(DialogResult.OK, null, () => ContextClick(Chart.GetMiestobyID(3), "Remove"));
+            Chart.GetVozikbyID(100).DestinationPlaceId = 3;
+
+            List<string> texts = Answer(DialogResult.OK, null, delegate
+            {
+                Click("Start");
+                WaitFor(() => !Running, 5000);
+                Pump(300);
+            });
+
+            Assert.Equal(new[] { "AGV s číslom 100 so štartom v 1 má zadaný neexistujúci alebo nedosiahnuteľný cieľ. Simulácia nebude pokračovať!" }, texts);
+        }
     }
 }

@@ -389,12 +389,15 @@ namespace TP
                     sign.SourcePlaceId + ". Cieľ bol automaticky zmenený.");
             }
             TreeData.RemovePlace(pl.Id);
-            // Runs after RemovePlace, so each connected transition is updated once the place is
-            // gone from TreeData.
+            // Runs after RemovePlace, so both transits (id and id*100) of each connected
+            // transition are updated once the place is gone from TreeData.
             foreach (trans_struct temptrans in trans)
             {
                 if (temptrans.connected == true)
+                {
                     TreeData.UpdateTransit(temptrans.tran);
+                    TreeData.UpdateTransit(temptrans.tran * 100);
+                }
             }
 
             for (int i = 0; i < MAX_TRANS; i++)     //tu su ulozene id prechodu a id linky
