@@ -284,6 +284,26 @@ namespace TP.Tests
         }
 
         [Fact]
+        public void Save_AfterRemovingAPlaceWithALine_WritesAWholeChartFileWithoutThePlace()
+        {
+            MiestoUControl a, b;
+            PrechodUControl t;
+            NewLine(out a, out t, out b);
+            ContextClick(b, "Remove");
+            string file = Path.Combine(Path.GetTempPath(), "tp-save-removed.pt");
+            File.Delete(file);
+
+            Answer(DialogResult.OK, file, () => Click("Save"));
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            Assert.NotNull(doc.SelectSingleNode("/chartFile/GUI/Linky"));
+            Assert.Equal(2, doc.SelectNodes("/chartFile/TreeData/Transits/Transit").Count);
+            string id = b.ID.ToString();
+            Assert.Empty(doc.SelectNodes("//*[@id='" + id + "' or @InputPlace='" + id + "' or @OutputPlace='" + id + "']"));
+        }
+
+        [Fact]
         public void Close_AsksToSaveThenClearsTheModelAndOffersNewAgain()
         {
             Click("Demo");

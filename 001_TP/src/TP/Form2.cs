@@ -1094,11 +1094,12 @@ public class Form2 : System.Windows.Forms.Form
 				{
 					w.WriteStartElement("Transit");
 					w.WriteAttributeString("id", oTransit.Id.ToString());
-					w.WriteAttributeString("InputPlace", oTransit.InputPlace.ToString());
-					w.WriteAttributeString("OutputPlace", oTransit.OutputPlace.ToString());
+					w.WriteAttributeString("InputPlace", Convert.ToString(oTransit.InputPlace));
+					w.WriteAttributeString("OutputPlace", Convert.ToString(oTransit.OutputPlace));
 					w.WriteAttributeString("Length", oTransit.Length.ToString());
 					w.WriteAttributeString("Time", oTransit.Time.ToString());
-					w.WriteAttributeString("IsRunnabled", oTransit.IsRunnabled.ToString());
+					// A transit with an end missing can't run.
+					w.WriteAttributeString("IsRunnabled", (oTransit.InputPlace != null && oTransit.OutputPlace != null && oTransit.IsRunnabled).ToString());
 					w.WriteEndElement();
 				}
 				w.WriteEndElement();
