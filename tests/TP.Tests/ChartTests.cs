@@ -184,6 +184,32 @@ namespace TP.Tests
         }
 
         [Fact]
+        public void Info_AValueThatCannotBeSetIsReportedAndNothingChanges()
+        {
+            MiestoUControl a, b;
+            PrechodUControl t;
+            NewLine(out a, out t, out b);
+            ContextClick(a, "Add AGV");
+            ClickOn(a);
+
+            Info<TextBox>("textBox1").Text = "";
+            var texts = Answer(DialogResult.OK, null, () => Info<Button>("button1").PerformClick());
+            Assert.Single(texts);
+            Assert.Equal(a.ID, Chart.GetVozikbyID(100).DestinationPlaceId);
+
+            ContextClick(a, "Remove AGV");
+            Info<TextBox>("textBox1").Text = b.ID.ToString();
+            texts = Answer(DialogResult.OK, null, () => Info<Button>("button1").PerformClick());
+            Assert.Equal(new[] { "taku gulu som nenasiel" }, texts);
+
+            ClickOn(t);
+            Info<TextBox>("textBox2").Text = "";
+            texts = Answer(DialogResult.OK, null, () => Info<Button>("button2").PerformClick());
+            Assert.Single(texts);
+            Assert.Equal(1, TreeData.GetTransit(t.ID).Length);
+        }
+
+        [Fact]
         public void QuickPaths_AClickStartsALine()
         {
             Click("New");

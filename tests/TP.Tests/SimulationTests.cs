@@ -94,6 +94,33 @@ namespace TP.Tests
             Assert.False(Menu("Stop").Enabled);
         }
 
+        /// <summary>
+        /// The chart's own close box calls its Close, which File > Close offers only between runs.
+        /// </summary>
+        [Fact]
+        public void CloseBox_DuringARunStopsTheRunBeforeTheChartGoes()
+        {
+            Click("Demo");
+            Click("Start");
+            WaitFor(() => main.simstep >= 2, 5000);
+            Answer(DialogResult.No, null, () => Chart.Close());
+            Pump(800);
+            Assert.Empty(main.MdiChildren);
+            Assert.False(Running);
+            Assert.True(Menu("Demo").Enabled);
+
+            Click("Demo");
+            int logged = Log.Items.Count;
+            Click("Start");
+            WaitFor(() => Log.Items.Count > logged + 2, 5000);
+            Answer(DialogResult.Cancel, null, () => Chart.Close());
+            Assert.False(Running);
+            logged = Log.Items.Count;
+            Pump(800);
+            Assert.Equal(logged, Log.Items.Count);
+            Assert.Single(main.MdiChildren);
+        }
+
         [Fact]
         public void UnreachableDestination_ShowsPathNotFoundAndDoesNotGoOn()
         {

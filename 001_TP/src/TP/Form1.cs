@@ -43,6 +43,7 @@ namespace TP
             chart.MdiParent = this;
             chart.Name = "Chart";
             chart.Text = chart.Name;
+            chart.FormClosing += new FormClosingEventHandler(chart_FormClosing);
             // Shown before anything is added, so the elements compute their centres when they
             // become visible.
             chart.Show();
@@ -70,6 +71,18 @@ namespace TP
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Close();
+        }
+        /// <summary>
+        /// Close is disabled during a run, but the chart's own close box is not: the run is
+        /// stopped before the chart goes.
+        /// </summary>
+        private void chart_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (simThread != null)
+            {
+                simThread.Abort();
+                EndSimulation();
+            }
         }
 
         /// <summary>
@@ -195,15 +208,29 @@ namespace TP
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
-            Place pl = TreeData.GetPlace(infoMiesto.ID);
-            chart.GetVozikbyID(pl.SignId).DestinationPlaceId = Convert.ToInt32(textBox1.Text);
+            try
+            {
+                Place pl = TreeData.GetPlace(infoMiesto.ID);
+                chart.GetVozikbyID(pl.SignId).DestinationPlaceId = Convert.ToInt32(textBox1.Text);
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show(er.Message);
+            }
         }
         /// <summary>
         /// Sets the length of the transition shown.
         /// </summary>
         private void button2_Click(object sender, EventArgs e)
         {
-            infoPrechod.length = Convert.ToInt32(textBox2.Text);
+            try
+            {
+                infoPrechod.length = Convert.ToInt32(textBox2.Text);
+            }
+            catch (Exception er)
+            {
+                MessageBox.Show(er.Message);
+            }
         }
         #endregion // Info
 
