@@ -86,6 +86,19 @@ namespace TP.Tests
             Assert.Equal(b.ID, TreeData.GetTransit(t.ID).OutputPlace.Id);
             Assert.Equal(b.ID, TreeData.GetTransit(t.ID * 100).InputPlace.Id);
             Assert.Equal(a.ID, TreeData.GetTransit(t.ID * 100).OutputPlace.Id);
+
+            // The first end freed and drawn again, from the transition and from a place.
+            ContextClick(a, "Remove");
+            MiestoUControl c = AddMiesto(100, 300);
+            Mouse(t, "OnMouseDoubleClick", MouseButtons.Left, 5, 5);
+            ClickOn(c);
+            Assert.Equal(c.ID, TreeData.GetTransit(t.ID).InputPlace.Id);
+            Assert.Equal(c.ID, TreeData.GetTransit(t.ID * 100).OutputPlace.Id);
+            ContextClick(c, "Remove");
+            MiestoUControl d = AddMiesto(100, 100);
+            Link(d, t);
+            Assert.Equal(d.ID, TreeData.GetTransit(t.ID).InputPlace.Id);
+            Assert.Equal(b.ID, TreeData.GetTransit(t.ID * 100).InputPlace.Id);
         }
 
         [Fact]

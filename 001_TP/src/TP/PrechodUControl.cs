@@ -234,6 +234,8 @@ namespace TP
                 {
                     /* Ak su obe konce obsadene disabled context menu */
                     this.addPathToolStripMenuItem.Enabled = false;
+                    TreeData.SetTransit(this.ID, end1, end2);
+                    TreeData.SetTransit((this.ID) * 100, end2, end1);
                 }
             }
             else if (this.end2_connected == false)
@@ -487,6 +489,12 @@ namespace TP
                     // AddLink is called after the end fields are set, so the canvas already sees
                     // the end as attached.
                     form2.AddLink(this.X, this.Y, this);
+                    if (this.end2_connected == true)
+                    {
+                        this.addPathToolStripMenuItem.Enabled = false;
+                        TreeData.SetTransit(this.ID, end1, end2);
+                        TreeData.SetTransit((this.ID)*100, end2, end1);
+                    }
                 }
                 else if (this.end2_connected == false)
                 {
