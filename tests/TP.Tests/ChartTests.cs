@@ -38,6 +38,11 @@ namespace TP.Tests
             Assert.NotNull(TreeData.GetTransit(p.ID));
             Assert.NotNull(TreeData.GetTransit(p.ID * 100));
             Assert.Same(p, Chart.GetPrechodbyID(p.ID * 100));
+
+            // Numbered from 1, as the Demo is, a transition up to 10 has a twin up to 1000.
+            Chart.id_num = 10;
+            PrechodUControl ten = AddPrechod(200, 100);
+            Assert.Same(ten, Chart.GetPrechodbyID(1000));
         }
 
         [Fact]

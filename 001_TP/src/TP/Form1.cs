@@ -51,8 +51,8 @@ namespace TP
         private void newToolStripMenuItem_Click(object sender, EventArgs e)
         {
             NewChart();
-            // A transition owns transits id and id*100, and GetPrechodbyID folds only ids above
-            // 1000 back, so the numbering of a new chart starts at 11.
+            // A transition owns transits id and id*100; numbering from 11 keeps those twins (1100
+            // and up) clear of the ids that the next elements take.
             chart.id_num = 11;
         }
         private void demoToolStripMenuItem_Click(object sender, EventArgs e)

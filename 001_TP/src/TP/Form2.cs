@@ -183,7 +183,7 @@ public class Form2 : System.Windows.Forms.Form
 			oPrechodUControl.UpdateLabelSize();
 			// Twin transit ids (id*100) are folded back to the control id for the log text, so
 			// 1500 is logged as 15.
-			if (iSignGoViaTransitId > 1000)
+			if (iSignGoViaTransitId == oPrechodUControl.ID * 100)
 				iSignGoViaTransitId /= 100;
 			TP.Form1 mf = (TP.Form1)this.MdiParent;
 			mf.simlog_text = "V čase " + mf.simstep + ":" + "Spustený prechod " + iSignGoViaTransitId.ToString() + "" + "* z miesta " + iPlaceId.ToString() + " AGV " + iSignId.ToString();
@@ -208,7 +208,7 @@ public class Form2 : System.Windows.Forms.Form
 			oPrechodUControl.UpdateLabelSize();
 			// Same folding as on leave: a reverse-direction transit id such as 2300 is logged as
 			// 23.
-			if(iTransactionId > 1000)
+			if(iTransactionId == oPrechodUControl.ID * 100)
 				iTransactionId /= 100;
 			TP.Form1 mf = (TP.Form1)this.MdiParent;
 			mf.simlog_text = "V čase " + mf.simstep+ ":" +"Do miesta " + iSignArrivedToPlaceId.ToString() + " cez prechod " + iTransactionId.ToString() + " dorazilo AGV " + iSignId.ToString();
@@ -478,7 +478,7 @@ public class Form2 : System.Windows.Forms.Form
 			TP_library.Data.TreeData.AddTransit(oTransit2);
 			// Every transition control owns two model transits, one per direction: id_num and
 			// id_num*100, e.g. 16 and 1600. GetPrechodbyID relies on ids above 1000 being such
-			// twins, which holds only while id_num stays from 11 up to 1000.
+			// twins, which holds only while id_num stays up to 1000.
 			oTransit2 = new TP_library.Business.Transit(id_num * 100, 1);
 			TP_library.Data.TreeData.AddTransit(oTransit2);
 
@@ -905,13 +905,13 @@ public class Form2 : System.Windows.Forms.Form
 		public PrechodUControl GetPrechodbyID(int id) {
 			// Transit ids above 1000 are the reverse-direction twin created as id*100 in
 			// AddControl; dividing by 100 maps e.g. 1500 back to 15 so both directions resolve to
-			// the same control.
+			// the same control. The twin of an id up to 10 (at most 1000) is matched as ID*100.
 			if(id > 1000)
 				id /= 100;
 			foreach (Control c in Controls) {
 				if (c is PrechodUControl) {
 					PrechodUControl p = (PrechodUControl)c;
-					if (id == p.ID)	return p;
+					if (id == p.ID || id == p.ID * 100)	return p;
 				}
 			}
 			throw new Exception("nenasiel som ziadny prechod s id " + id);
