@@ -9,7 +9,7 @@ namespace Bakalarka
     {
         public uint Dec2Hex(int cislo)
         {
-            uint hex = Convert.ToUInt32(cislo);
+            uint hex = unchecked((uint)cislo);
             
             return hex;    
         }
