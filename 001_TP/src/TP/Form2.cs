@@ -268,6 +268,9 @@ public class Form2 : System.Windows.Forms.Form
 			graph1.DrawRectangle(blackPen, 8, 39, 5, 5);
 			graph1.FillRectangle(redBrush, 8, 39, 5, 5);
 			graph1.DrawString("Length", fontLeftRight, redBrush, new PointF(20, 34));
+			fontHeading.Dispose();
+			fontLeftRight.Dispose();
+			blackPen.Dispose();
 		}
 		#endregion
 		#region Modification function
@@ -314,7 +317,11 @@ public class Form2 : System.Windows.Forms.Form
 			om[3] = new PointF((maxX + 20) * zoomed, (minY - 20) * zoomed);
 			// Point type 1 marks each vertex as a line segment, so the four points form a closed
 			// rectangle region.
-			Invalidate(new Region(new GraphicsPath(om, new byte[] {(byte)1,(byte)1,(byte)1,(byte)1})));
+			GraphicsPath path = new GraphicsPath(om, new byte[] {(byte)1,(byte)1,(byte)1,(byte)1});
+			Region region = new Region(path);
+			Invalidate(region);
+			region.Dispose();
+			path.Dispose();
 			Update();
 		}
 		/// <summary>
@@ -446,6 +453,7 @@ public class Form2 : System.Windows.Forms.Form
 			gg.Clear(BackColor);
 			gg.SmoothingMode = SmoothingMode.AntiAlias;
 			gg.DrawLine(penNew, movedx, movedy, mx, my);
+			gg.Dispose();
 		}
 		#endregion
 		#region AddVec / AddControl
@@ -1225,7 +1233,7 @@ public class Form2 : System.Windows.Forms.Form
 					// If the save dialog is cancelled, the form still closes and the chart is
 					// discarded.
 					SaveMe();
-						foreach (Control c in Controls) {
+						foreach (Control c in new System.Collections.ArrayList(Controls)) {
 							if (c is MiestoUControl) {
 								MiestoUControl m = (MiestoUControl)c;
 								m.Dispose();
@@ -1241,7 +1249,7 @@ public class Form2 : System.Windows.Forms.Form
 					mf.CheckLastClosed ();        
 					break;
 				case DialogResult.No: //don't SAVE
-						foreach (Control c in Controls) {
+						foreach (Control c in new System.Collections.ArrayList(Controls)) {
 							if (c is MiestoUControl) {
 								MiestoUControl m = (MiestoUControl)c;
 								m.Dispose();
@@ -1260,7 +1268,7 @@ public class Form2 : System.Windows.Forms.Form
 					e.Cancel = true; break;
 				}
 			} else {
-						foreach (Control c in Controls) {
+						foreach (Control c in new System.Collections.ArrayList(Controls)) {
 							if (c is MiestoUControl) {
 								MiestoUControl m = (MiestoUControl)c;
 								m.Dispose();

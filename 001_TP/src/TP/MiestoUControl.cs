@@ -82,6 +82,9 @@ namespace TP
         private void mnu_MouseMove(object sender, MouseEventArgs e)
         {
             int counter = 0;
+            // From the label, e is moved by the label's offset so it is relative to this node.
+            if (sender != this)
+                e = new MouseEventArgs(e.Button, e.Clicks, e.X + ((Control)sender).Left, e.Y + ((Control)sender).Top, e.Delta);
 
             Form2 mdiForm = (Form2)this.Parent;
             if (e.Button == MouseButtons.None && mdiForm.painting == false && mdiForm.quickPaths == false)
@@ -243,7 +246,7 @@ namespace TP
                     new PointF(0, 10*mdiForm1.zoomed),
 				    new PointF(0,27*mdiForm1.zoomed),
                     new PointF(10*mdiForm1.zoomed,38*mdiForm1.zoomed),
-				    new PointF(24*mdiForm1.zoomed,38*mdiForm1.zoomed),
+				    new PointF(27*mdiForm1.zoomed,38*mdiForm1.zoomed),
                     new PointF(38*mdiForm1.zoomed,27*mdiForm1.zoomed),
                     new PointF(38*mdiForm1.zoomed,10*mdiForm1.zoomed),
                     new PointF(27*mdiForm1.zoomed,0),
@@ -259,6 +262,7 @@ namespace TP
 
                 GraphicsPath gp = new GraphicsPath(points, byteArray);
                 this.Region = new Region(gp);    // set transparent
+                gp.Dispose();
                 if (!this.occupied)
                 {
                     this.BackgroundImage = global::TP.Properties.Resources.miesto;

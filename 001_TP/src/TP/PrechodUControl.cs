@@ -126,11 +126,13 @@ namespace TP
         }
 
         /// <summary>
-        /// Shared by the control and both labels, so e is relative to whichever of them raised the
-        /// event; this.Left + e.X is used as the canvas position.
+        /// Shared by the control and both labels; e from a label is moved by the label's offset,
+        /// so this.Left + e.X is the canvas position.
         /// </summary>
         private void mnu_MouseMove(object sender, MouseEventArgs e)
         {
+            if (sender != this)
+                e = new MouseEventArgs(e.Button, e.Clicks, e.X + ((Control)sender).Left, e.Y + ((Control)sender).Top, e.Delta);
             Form2 form2 = (Form2)this.Parent;
             // With no button down and no line being drawn, only show the unzoomed cursor position
             // in the status bar, e.g. zoom 2 at canvas x 300 shows 150.
