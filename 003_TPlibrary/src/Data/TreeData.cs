@@ -106,13 +106,15 @@ namespace TP_library.Data
             }
         }
         /// <summary>
-        /// Links a transit between two places in both directions. Both place Ids must exist, or
-        /// this throws before anything is changed. Calling it twice adds the transit to the place
-        /// lists twice.
+        /// Links a transit between two places in both directions. The transit and both place Ids
+        /// must exist, or this throws before anything is changed. Calling it twice adds the transit
+        /// to the place lists twice.
         /// </summary>
         public static void SetTransit(int iTransitId, int iInputPlaceId, int iOutputPlaceId)
         {
             Transit oTransit = TreeData.GetTransit(iTransitId);
+            if (oTransit == null)
+                throw new ObjectNotFoundException();
             Place iPlace = TreeData.GetPlace(iInputPlaceId);
             if (iPlace == null)
                 throw new ObjectNotFoundException();

@@ -184,9 +184,9 @@ namespace TP_library.Service
                 }
 
 
-                // No vehicle moved or is in transit while some remain in the list, so the run ends
-                // as blocked.
-                if (bIsInFinalSimulationStep)
+                // No vehicle moved or is in transit while some remain away from their destination,
+                // so the run ends as blocked.
+                if (bIsInFinalSimulationStep && !ChectIfAllSignsAreInDestinationPlaces())
                 {
                     if (this.SimulationEndedEvent != null) this.SimulationEndedEvent(SimulationStatus.SomeOfSignStayBlocked);
                     return;
