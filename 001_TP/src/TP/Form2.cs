@@ -196,22 +196,22 @@ public class Form2 : System.Windows.Forms.Form
 		/// Mirror of the leave handler: the target place becomes occupied and the transition it
 		/// came through becomes free.
 		/// </summary>
-		public void SignArriveToPlaceEventHandler_(int iSignArrivedToPlaceId, int iTransactionId, int iSignId)
+		public void SignArriveToPlaceEventHandler_(int iSignArrivedToPlaceId, int iTransitId, int iSignId)
 		{
 
 			TP.MiestoUControl oMiestoUControl = this.GetMiestobyID(iSignArrivedToPlaceId);
 			oMiestoUControl.occupied = true;
 			oMiestoUControl.UpdateLabelSize();
 			
-			TP.PrechodUControl oPrechodUControl = this.GetPrechodbyID(iTransactionId);
+			TP.PrechodUControl oPrechodUControl = this.GetPrechodbyID(iTransitId);
 			oPrechodUControl.occupied = false;
 			oPrechodUControl.UpdateLabelSize();
 			// Same folding as on leave: a reverse-direction transit id such as 2300 is logged as
 			// 23.
-			if(iTransactionId == oPrechodUControl.ID * 100)
-				iTransactionId /= 100;
+			if(iTransitId == oPrechodUControl.ID * 100)
+				iTransitId /= 100;
 			TP.Form1 mf = (TP.Form1)this.MdiParent;
-			mf.simlog_text = "V čase " + mf.simstep+ ":" +"Do miesta " + iSignArrivedToPlaceId.ToString() + " cez prechod " + iTransactionId.ToString() + " dorazilo AGV " + iSignId.ToString();
+			mf.simlog_text = "V čase " + mf.simstep+ ":" +"Do miesta " + iSignArrivedToPlaceId.ToString() + " cez prechod " + iTransitId.ToString() + " dorazilo AGV " + iSignId.ToString();
 			mf.WriteLogItem();
 			// Signalled last, after occupancy and log are updated, so the waiting simulation step
 			// resumes only once the GUI reflects the arrival.
