@@ -173,8 +173,8 @@ namespace TP_library.Business
 
                 iStartOfTransit = TP_library.Service.PSController.GetActualSimulationTime();
 
-                // Registers both places with the watcher, which presumably releases them when
-                // their times are reached.
+                // Registers both places with the watcher, which releases them when their times
+                // are reached.
                 TP_library.Service.PSController.oWatcher.AddPlace(InputPlace);
                 TP_library.Service.PSController.oWatcher.AddPlace(OutputPlace);
 

@@ -34,8 +34,7 @@ namespace TP_library.Data
             set 
             { 
                 iSignId = value;
-                Place iPlace = TreeData.GetPlace(SourcePlaceId);
-                iPlace.SignId = value;
+                TreeData.GetPlace(SourcePlaceId).SignId = value;
             }
         }
         public int SourcePlaceId

@@ -115,16 +115,16 @@ namespace TP_library.Data
             Transit oTransit = TreeData.GetTransit(iTransitId);
             if (oTransit == null)
                 throw new ObjectNotFoundException();
-            Place iPlace = TreeData.GetPlace(iInputPlaceId);
-            if (iPlace == null)
+            Place oInputPlace = TreeData.GetPlace(iInputPlaceId);
+            if (oInputPlace == null)
                 throw new ObjectNotFoundException();
-            Place oPlace = TreeData.GetPlace(iOutputPlaceId);
-            if (oPlace == null)
+            Place oOutputPlace = TreeData.GetPlace(iOutputPlaceId);
+            if (oOutputPlace == null)
                 throw new ObjectNotFoundException();
-            iPlace.OutputTransitList.Add(oTransit);
-            oPlace.InputTransitList.Add(oTransit);
-            oTransit.InputPlace = iPlace;
-            oTransit.OutputPlace = oPlace;
+            oInputPlace.OutputTransitList.Add(oTransit);
+            oOutputPlace.InputTransitList.Add(oTransit);
+            oTransit.InputPlace = oInputPlace;
+            oTransit.OutputPlace = oOutputPlace;
         }
         /// <summary>
         /// Unlinks the transit from both end places before dropping it, so no place keeps a

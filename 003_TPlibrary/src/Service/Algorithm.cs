@@ -109,7 +109,7 @@ namespace TP_library.Service
                     this.AlgWaitingToBeAbortedDelegate();
                     StopWaitHandler.WaitOne();
                 }
-                oSignInfo.OccupiedPlace = TP_library.Data.TreeData.GetPlace(oSignInfo.SourcePlaceId);
+                oSignInfo.OccupiedPlace = TreeData.GetPlace(oSignInfo.SourcePlaceId);
             }
 
         }
@@ -120,7 +120,7 @@ namespace TP_library.Service
         /// </summary>
         public void RunAlgorithm(object oSleepTime)
         {
-            int ireadTime =(int)oSleepTime;
+            int iSleepTime = (int)oSleepTime;
             this.Inicialize();
             int iMaxWaitTimeForCleaningSigns = 0;
             bool bIsInFinalSimulationStep = true;
@@ -136,9 +136,9 @@ namespace TP_library.Service
                 // so it stays true only when nothing can progress.
                 bIsInFinalSimulationStep = true;
                 
-                System.Threading.Thread.Sleep(ireadTime);
+                System.Threading.Thread.Sleep(iSleepTime);
                 
-                int iActualSimStep = TP_library.Service.PSController.MoveToNextSimulationStep();
+                int iActualSimStep = PSController.MoveToNextSimulationStep();
                 if (this.MoveToNextStepDelegate != null) MoveToNextStepDelegate(iActualSimStep);
 
                 // Waits after announcing the step, so the controller must set PauseWaitHandler
@@ -176,8 +176,7 @@ namespace TP_library.Service
                             
                             // Starts with a fresh filter list so places excluded for one vehicle
                             // do not carry over to the next.
-                            bool bResult = WhenOccupatedNextPlace(oSignInfo, oNextPlace, new List<Place>());
-                            if (bResult) bIsInFinalSimulationStep = false;
+                            if (WhenOccupatedNextPlace(oSignInfo, oNextPlace, new List<Place>())) bIsInFinalSimulationStep = false;
                         }
                     }
 
@@ -208,9 +207,9 @@ namespace TP_library.Service
                             this.AlgWaitingToBeAbortedDelegate();
                             StopWaitHandler.WaitOne();
                         }
-                        System.Threading.Thread.Sleep(ireadTime);
+                        System.Threading.Thread.Sleep(iSleepTime);
 
-                        int iActualSimulationTime = TP_library.Service.PSController.MoveToNextSimulationStep();
+                        int iActualSimulationTime = PSController.MoveToNextSimulationStep();
                         if (this.MoveToNextStepDelegate != null) MoveToNextStepDelegate(iActualSimulationTime);
 
                         this.PauseWaitHandler.WaitOne();
@@ -266,8 +265,7 @@ namespace TP_library.Service
                 Transit oTr = GetTransitBetweenPlaces(oSI.OccupiedPlace, oNextPlace);
                 if (oNextPlace.PlaceCanBeUsed && oTr.IsRunnabled)
                 {
-                    bool bResult = oTr.RunTransit();
-                    if (bResult == false) throw new Exception("Implementation Error!!!");
+                    if (!oTr.RunTransit()) throw new Exception("Implementation Error!!!");
                     oSI.OccupiedPlace = oTr.OutputPlace;
                     return true;
                 }
@@ -287,8 +285,7 @@ namespace TP_library.Service
                     Transit oTr = GetTransitBetweenPlaces(oSI.OccupiedPlace, oNextPlace);
                     if (oNextPlace.PlaceCanBeUsed && oTr.IsRunnabled)
                     {
-                        bool bResult = oTr.RunTransit();
-                        if (bResult == false) throw new Exception("Implementation Error!!!");
+                        if (!oTr.RunTransit()) throw new Exception("Implementation Error!!!");
                         oSI.OccupiedPlace = oTr.OutputPlace;
                         return true;
                     }
@@ -330,7 +327,7 @@ namespace TP_library.Service
             return 0;
         }
 
-        private Place GetNextPlace(Place oAccupiedPlace, List<Place> oPath)
+        private Place GetNextPlace(Place oOccupiedPlace, List<Place> oPath)
         {
             try
             {
@@ -340,7 +337,7 @@ namespace TP_library.Service
                         {
                             // Indexing past the end when the occupied place is the last path
                             // element is caught below and rethrown.
-                            if (oPath[i] == oAccupiedPlace) return oPath[i + 1];
+                            if (oPath[i] == oOccupiedPlace) return oPath[i + 1];
                         }
             }
             catch
@@ -350,17 +347,17 @@ namespace TP_library.Service
 
             // Returned when the path is null or empty or does not contain the place, which the
             // caller reads as having nowhere to go.
-            return oAccupiedPlace;
+            return oOccupiedPlace;
         }
         /// <summary>
         /// Returns the first transit leaving the first place that ends at the second, or null when
         /// none does.
         /// </summary>
-        private Transit GetTransitBetweenPlaces(Place oOuputPlace, Place oInputPlace)
+        private Transit GetTransitBetweenPlaces(Place oFromPlace, Place oToPlace)
         {
-            foreach (Transit oTr in oOuputPlace.OutputTransitList)
+            foreach (Transit oTr in oFromPlace.OutputTransitList)
             {
-                if (oTr.OutputPlace == oInputPlace)
+                if (oTr.OutputPlace == oToPlace)
                 {
                     return oTr;
                 }

@@ -25,8 +25,7 @@ namespace TP_library.Service
             
             while (true)
             {
-                bool bSetEvent = oWatcher.RunWatch(iActualTime);
-                if (!bSetEvent)
+                if (!oWatcher.RunWatch(iActualTime))
                     break;
             }
             return iActualTime;

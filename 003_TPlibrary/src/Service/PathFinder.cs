@@ -33,24 +33,21 @@ namespace TP_library.Service
                 oTransitsToFilter = new List<Transit>();
             List<Place> oReturnPlace = new List<Place>();
             oTreeNodeList = new List<DijkstraTreeNode>();
-            oReturnPlace = new List<Place>();
-            Place iFromPlace = TreeData.GetPlace(iFromPlaceId);
+            Place oFromPlace = TreeData.GetPlace(iFromPlaceId);
             Place oToPlace = TreeData.GetPlace(iToPlaceId);
             DijkstraTreeNode oFromDTN = new DijkstraTreeNode();
-            oFromDTN.ActualPlace = iFromPlace;
+            oFromDTN.ActualPlace = oFromPlace;
             oFromDTN.ParentDTN = null;
             oFromDTN.Weight = 0;
             oTreeNodeList.Add(oFromDTN);
-            if (iFromPlace == oToPlace)
+            if (oFromPlace == oToPlace)
                 return null;
-            Place oActualPlace = iFromPlace;
             DijkstraTreeNode oFinalDTN = null; 
-            // iFromPlace never changes, so the loop ends only through the blocked-node and
+            // oFromPlace never changes, so the loop ends only through the blocked-node and
             // final-weight breaks.
-            while (iFromPlace != oToPlace)
+            while (oFromPlace != oToPlace)
             {
-                bool bIfAllNodesAreBlocked = CheckIfAllNodesAreBlocked();
-                if (bIfAllNodesAreBlocked)
+                if (CheckIfAllNodesAreBlocked())
                     break;
                 DijkstraTreeNode oActualDTN = GetTreeNodeWithMinimalWeight();
                 oActualDTN.IsBlocked = true;
@@ -62,7 +59,6 @@ namespace TP_library.Service
                         break;
                 }
                 List<Transit> oActualOutputTransitList = oActualDTN.ActualPlace.OutputTransitList;
-                List<Place> oOutputPlaceList = new List<Place>();
                 #region OutputTransitList
                 foreach (Transit oTransit in oActualOutputTransitList)
                 {                    
@@ -112,7 +108,7 @@ namespace TP_library.Service
                     #endregion //AllreadyExistsNode
                 }
                 #endregion //OutputTransitList
-                if (iFromPlace == oToPlace)
+                if (oFromPlace == oToPlace)
                     break;
             }
             if (oFinalDTN == null)
