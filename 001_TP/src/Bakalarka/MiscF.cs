@@ -9,14 +9,11 @@ namespace Bakalarka
     {
         public uint Dec2Hex(int cislo)
         {
-            uint hex = unchecked((uint)cislo);
-            
-            return hex;    
+            return unchecked((uint)cislo);
         }
         public int Hex2Dec(string text)
         {
-            uint hex = Convert.ToUInt32(text, 16);
-            return (int)hex;
+            return (int)Convert.ToUInt32(text, 16);
         }
     }
 }

@@ -174,18 +174,18 @@ public class Form2 : System.Windows.Forms.Form
 		/// </summary>
 		public void SignLeavePlaceEventHandler_(int iPlaceId, int iSignGoViaTransitId, int iSignId)
 		{
-			TP.MiestoUControl oMiestoUControl = this.GetMiestobyID(iPlaceId);
+			MiestoUControl oMiestoUControl = this.GetMiestobyID(iPlaceId);
 			oMiestoUControl.occupied = false;
 			oMiestoUControl.UpdateLabelSize();
 
-			TP.PrechodUControl oPrechodUControl = this.GetPrechodbyID(iSignGoViaTransitId);
+			PrechodUControl oPrechodUControl = this.GetPrechodbyID(iSignGoViaTransitId);
 			oPrechodUControl.occupied = true;
 			oPrechodUControl.UpdateLabelSize();
 			// Twin transit ids (id*100) are folded back to the control id for the log text, so
 			// 1500 is logged as 15.
 			if (iSignGoViaTransitId == oPrechodUControl.ID * 100)
 				iSignGoViaTransitId /= 100;
-			TP.Form1 mf = (TP.Form1)this.MdiParent;
+			Form1 mf = (Form1)this.MdiParent;
 			mf.simlog_text = "V čase " + mf.simstep + ":" + "Spustený prechod " + iSignGoViaTransitId.ToString() + "" + "* z miesta " + iPlaceId.ToString() + " AGV " + iSignId.ToString();
 			mf.WriteLogItem();
 			// Releases the watcher thread that waits for the GUI; it must come after the labels
@@ -199,18 +199,18 @@ public class Form2 : System.Windows.Forms.Form
 		public void SignArriveToPlaceEventHandler_(int iSignArrivedToPlaceId, int iTransitId, int iSignId)
 		{
 
-			TP.MiestoUControl oMiestoUControl = this.GetMiestobyID(iSignArrivedToPlaceId);
+			MiestoUControl oMiestoUControl = this.GetMiestobyID(iSignArrivedToPlaceId);
 			oMiestoUControl.occupied = true;
 			oMiestoUControl.UpdateLabelSize();
 			
-			TP.PrechodUControl oPrechodUControl = this.GetPrechodbyID(iTransitId);
+			PrechodUControl oPrechodUControl = this.GetPrechodbyID(iTransitId);
 			oPrechodUControl.occupied = false;
 			oPrechodUControl.UpdateLabelSize();
 			// Same folding as on leave: a reverse-direction transit id such as 2300 is logged as
 			// 23.
 			if(iTransitId == oPrechodUControl.ID * 100)
 				iTransitId /= 100;
-			TP.Form1 mf = (TP.Form1)this.MdiParent;
+			Form1 mf = (Form1)this.MdiParent;
 			mf.simlog_text = "V čase " + mf.simstep+ ":" +"Do miesta " + iSignArrivedToPlaceId.ToString() + " cez prechod " + iTransitId.ToString() + " dorazilo AGV " + iSignId.ToString();
 			mf.WriteLogItem();
 			// Signalled last, after occupancy and log are updated, so the waiting simulation step
@@ -253,7 +253,6 @@ public class Form2 : System.Windows.Forms.Form
 			Brush blackBrush = Brushes.Black;
 			Brush blueBrush = Brushes.DodgerBlue;
 			Brush redBrush = Brushes.Red;
-			Brush greenBrush = Brushes.LightGreen;
 			Brush bcgBrush = Brushes.LightGray;
 
 			Pen blackPen = new Pen(blackBrush);
@@ -317,7 +316,7 @@ public class Form2 : System.Windows.Forms.Form
 			om[3] = new PointF((maxX + 20) * zoomed, (minY - 20) * zoomed);
 			// Point type 1 marks each vertex as a line segment, so the four points form a closed
 			// rectangle region.
-			GraphicsPath path = new GraphicsPath(om, new byte[] {(byte)1,(byte)1,(byte)1,(byte)1});
+			GraphicsPath path = new GraphicsPath(om, new byte[] {1,1,1,1});
 			Region region = new Region(path);
 			Invalidate(region);
 			region.Dispose();
@@ -333,13 +332,13 @@ public class Form2 : System.Windows.Forms.Form
 				if (linksPool[i].linkID == linkID) {
 					// Update coord of individual links changed to bottom left
 					if (strana == true) {
-						linksPool[i].end1x = (float)swX / zoomed;
-						linksPool[i].end1y = (float)swY / zoomed;
+						linksPool[i].end1x = swX / zoomed;
+						linksPool[i].end1y = swY / zoomed;
 					}
 					// Update coord of individual links changed fomr top right
 					else if (strana == false) {
-						linksPool[i].end2x = (float)swX / zoomed;
-						linksPool[i].end2y = (float)swY / zoomed;
+						linksPool[i].end2x = swX / zoomed;
+						linksPool[i].end2y = swY / zoomed;
 					}
 					else {
 						MessageBox.Show("Chyba pri zmene polohy linky - nie je mozno zistit povodcu");
@@ -350,8 +349,6 @@ public class Form2 : System.Windows.Forms.Form
 			Update();
 		}
 		public void AddLink(int x, int y, MiestoUControl swPointer) {
-			Form1 mf = (Form1) MdiParent;
-
 			painting = false;
 			// Limit of MAX_LINKS-2 keeps one spare slot beyond the last used entry, which
 			// RemoveLink reads as j+1 when shifting.
@@ -384,17 +381,15 @@ public class Form2 : System.Windows.Forms.Form
 					MessageBoxButtons.OK, MessageBoxIcon.Stop);
 		}
 		public void AddLink(int x, int y, PrechodUControl swPointer) {
-			Form1 mf = (Form1) MdiParent;
-
 			painting = false;
 			if (links_count < MAX_LINKS-2) {
 				prechodDestin = swPointer;
 				miestoSource.SaveDrawedLink(prechodDestin, ln_num);
 
-				linksPool[links_count].end1x = (float)movedx / zoomed;
-				linksPool[links_count].end1y = (float)movedy / zoomed;
-				linksPool[links_count].end2x = (float)x / zoomed;
-				linksPool[links_count].end2y = (float)y / zoomed;
+				linksPool[links_count].end1x = movedx / zoomed;
+				linksPool[links_count].end1y = movedy / zoomed;
+				linksPool[links_count].end2x = x / zoomed;
+				linksPool[links_count].end2y = y / zoomed;
 				linksPool[links_count].linkID = ln_num;
 
 				ln_num++;
@@ -482,13 +477,13 @@ public class Form2 : System.Windows.Forms.Form
 		}
 		public void AddControl(PrechodUControl aControl, Point Location, int TabIndex, string strName) {
 			// Vytvoriť prechod s ID aControl.ID
-			TP_library.Business.Transit oTransit2 = new TP_library.Business.Transit(id_num, 1);
-			TP_library.Data.TreeData.AddTransit(oTransit2);
+			TP_library.Business.Transit oTransit = new TP_library.Business.Transit(id_num, 1);
+			TP_library.Data.TreeData.AddTransit(oTransit);
 			// Every transition control owns two model transits, one per direction: id_num and
 			// id_num*100, e.g. 16 and 1600. GetPrechodbyID relies on ids above 1000 being such
 			// twins, which holds only while id_num stays up to 1000.
-			oTransit2 = new TP_library.Business.Transit(id_num * 100, 1);
-			TP_library.Data.TreeData.AddTransit(oTransit2);
+			oTransit = new TP_library.Business.Transit(id_num * 100, 1);
+			TP_library.Data.TreeData.AddTransit(oTransit);
 
 			aControl.Name = strName;
 			aControl.Parent = this;
@@ -511,8 +506,7 @@ public class Form2 : System.Windows.Forms.Form
 
 			Form1 mf = (Form1) MdiParent;
 			if (typ == true) {
-				string s1 = "Nové miesto pridané v: " + Name;
-				mf.toolStripStatusLabel1.Text = s1;
+				mf.toolStripStatusLabel1.Text = "Nové miesto pridané v: " + Name;
 
 				// Offsets by half the 38-pixel place size, scaled by zoom, so the control is
 				// centred on the click point.
@@ -521,8 +515,7 @@ public class Form2 : System.Windows.Forms.Form
 				id_num++;
 			}
 			if (typ == false) {
-				string s1 = "Nový prechod pridaný v: " + Name;
-				mf.toolStripStatusLabel1.Text = s1;
+				mf.toolStripStatusLabel1.Text = "Nový prechod pridaný v: " + Name;
 
 				// Transition is 20 pixels wide, so it is shifted 10 horizontally and 19 vertically
 				// to centre it.
@@ -582,10 +575,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(16);
 			m1 = GetMiestobyID(2);
@@ -595,10 +588,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(17);
 			m1 = GetMiestobyID(3);
@@ -608,10 +601,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(18);
@@ -622,10 +615,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(19);
@@ -636,10 +629,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(20);
 			m1 = GetMiestobyID(6);
@@ -649,10 +642,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(21);
 			m1 = GetMiestobyID(5);
@@ -662,10 +655,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(22);
 			m1 = GetMiestobyID(6);
@@ -675,10 +668,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(23);
 			m1 = GetMiestobyID(8);
@@ -688,10 +681,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(24);
 			m1 = GetMiestobyID(9);
@@ -701,10 +694,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(25);
 			m1 = GetMiestobyID(5);
@@ -714,10 +707,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(26);
@@ -728,10 +721,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(27);
@@ -742,10 +735,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(28);
@@ -756,10 +749,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// ----
 			p1 = GetPrechodbyID(29);
 			m1 = GetMiestobyID(11);
@@ -769,10 +762,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			p1.RotateImage();
 			// ----
 			p1 = GetPrechodbyID(30);
@@ -783,10 +776,10 @@ public class Form2 : System.Windows.Forms.Form
 			prechodSource = p1;
 			miestoDestin = m1;
 			p1.Menu_addPath_Click(p1, null);
-			m1.SwitchUControl_MouseClick(m1, null);
+			m1.MiestoUControl_MouseClick(m1, null);
 			miestoDestin = m2;
 			p1.Menu_addPath_Click(p1, null);
-			m2.SwitchUControl_MouseClick(m2, null);
+			m2.MiestoUControl_MouseClick(m2, null);
 			// # links
 			painting = false;
 
@@ -862,19 +855,19 @@ public class Form2 : System.Windows.Forms.Form
 			// Update prechody
 			foreach (System.Windows.Forms.Control c in this.Controls)
 			{
-				if (c is TP.PrechodUControl)
+				if (c is PrechodUControl)
 				{
-					TP.PrechodUControl oPU = (TP.PrechodUControl)c;
+					PrechodUControl oPU = (PrechodUControl)c;
 					oPU.UpdateLabel();
 				}
 			}
 			// Pridat vozikov
-			(this.GetMiestobyID(1) as TP.MiestoUControl).Menu_addAGV_Click((this.GetMiestobyID(1) as TP.MiestoUControl),null);
-			(this.GetMiestobyID(1) as TP.MiestoUControl).UpdateLabelSize();
-			(this.GetMiestobyID(7) as TP.MiestoUControl).Menu_addAGV_Click((this.GetMiestobyID(7) as TP.MiestoUControl),null);
-			(this.GetMiestobyID(7) as TP.MiestoUControl).UpdateLabelSize();
-			(this.GetMiestobyID(14) as TP.MiestoUControl).Menu_addAGV_Click((this.GetMiestobyID(14) as TP.MiestoUControl), null);
-			(this.GetMiestobyID(14) as TP.MiestoUControl).UpdateLabelSize();
+			this.GetMiestobyID(1).Menu_addAGV_Click(this.GetMiestobyID(1),null);
+			this.GetMiestobyID(1).UpdateLabelSize();
+			this.GetMiestobyID(7).Menu_addAGV_Click(this.GetMiestobyID(7),null);
+			this.GetMiestobyID(7).UpdateLabelSize();
+			this.GetMiestobyID(14).Menu_addAGV_Click(this.GetMiestobyID(14), null);
+			this.GetMiestobyID(14).UpdateLabelSize();
 
 			// Nastavit cisla destinacie
 			this.GetVozikbyID(100).DestinationPlaceId = 13;
@@ -975,8 +968,7 @@ public class Form2 : System.Windows.Forms.Form
 			// Check whether it is within editing space
 			if (e.X >= 0 && e.X <= Size.Width && e.Y >= 0 && e.Y <= Size.Height) {
 				Form1 mf = (Form1) MdiParent;
-				string s1 = (int)((float)e.X/zoomed) +":"+ (int)((float)e.Y/zoomed);
-				mf.toolStripStatusLabel2.Text = s1;  // XY coords
+				mf.toolStripStatusLabel2.Text = (int)(e.X/zoomed) +":"+ (int)(e.Y/zoomed);  // XY coords
 
 				mousePosX = e.X;
 				mousePosY = e.Y;
@@ -996,14 +988,12 @@ public class Form2 : System.Windows.Forms.Form
 				}
 			} else {
 				Form1 mf = (Form1) MdiParent;
-				string s1 = ":";
-				mf.toolStripStatusLabel2.Text = s1;  // empty coords
+				mf.toolStripStatusLabel2.Text = ":";  // empty coords
 			}
 		}
 		private void Form2_MouseLeave(object sender, System.EventArgs e) {
 			Form1 mf = (Form1) MdiParent;
-			string s1 = " ";
-			mf.toolStripStatusLabel2.Text = s1;  // empty coords
+			mf.toolStripStatusLabel2.Text = " ";  // empty coords
 			toolInfo.RemoveAll();
 		}
 		private void Form2_MouseEnter(object sender, System.EventArgs e) {
@@ -1206,7 +1196,6 @@ public class Form2 : System.Windows.Forms.Form
 
 				// rename the form
 				string str = strFileName;
-				curPosition = 0;
 				// Keeps only the file name after the last backslash as the form name and title.
 				curPosition = str.LastIndexOf('\\');
 				str = str.Remove(0, curPosition + 1);

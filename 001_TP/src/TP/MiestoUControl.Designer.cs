@@ -79,12 +79,12 @@ namespace TP
             this.label1.TabIndex = 1;
             this.label1.Text = "0";
             this.label1.TextAlign = System.Drawing.ContentAlignment.TopCenter;
-            this.label1.VisibleChanged += new System.EventHandler(this.SwitchUControl_VisibleChanged);
+            this.label1.VisibleChanged += new System.EventHandler(this.MiestoUControl_VisibleChanged);
             this.label1.MouseLeave += new System.EventHandler(this.mnu_MouseLeave);
             this.label1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mnu_MouseMove);
-            this.label1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseDoubleClick);
-            this.label1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseClick);
-            this.label1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseDown);
+            this.label1.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseDoubleClick);
+            this.label1.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseClick);
+            this.label1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseDown);
             this.label1.MouseEnter += new System.EventHandler(this.mnu_MouseEnter);
             // 
             // MiestoUControl
@@ -98,12 +98,12 @@ namespace TP
             this.DoubleBuffered = true;
             this.Name = "MiestoUControl";
             this.Size = new System.Drawing.Size(38, 38);
-            this.VisibleChanged += new System.EventHandler(this.SwitchUControl_VisibleChanged);
+            this.VisibleChanged += new System.EventHandler(this.MiestoUControl_VisibleChanged);
             this.MouseLeave += new System.EventHandler(this.mnu_MouseLeave);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mnu_MouseMove);
-            this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseDoubleClick);
-            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseClick);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.SwitchUControl_MouseDown);
+            this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseDoubleClick);
+            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseClick);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MiestoUControl_MouseDown);
             this.MouseEnter += new System.EventHandler(this.mnu_MouseEnter);
             this.contextMenuStrip1.ResumeLayout(false);
             this.ResumeLayout(false);

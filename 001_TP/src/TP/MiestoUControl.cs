@@ -13,12 +13,12 @@ namespace TP
     {
         #region atributy
 
-        /// <summary>
-        /// A node is 38x38 at zoom 1, so its center is 19*zoom from the top-left corner.
-        /// </summary>
         private const int MAX_TRANS = 20;
         private ToolTip toolInfo = new ToolTip();
         public bool ioccupied;
+        /// <summary>
+        /// A node is 38x38 at zoom 1, so its center is 19*zoom from the top-left corner.
+        /// </summary>
         public int X;
         public int Y;
         private int iID; //unikatne id
@@ -89,9 +89,9 @@ namespace TP
             Form2 mdiForm = (Form2)this.Parent;
             if (e.Button == MouseButtons.None && mdiForm.painting == false && mdiForm.quickPaths == false)
             {
-                Form1 f1 = (Form1)mdiForm.MdiParent;
+                Form1 mf = (Form1)mdiForm.MdiParent;
                 // Divides by zoom so the status bar shows unzoomed coordinates.
-                f1.toolStripStatusLabel2.Text = (int)((this.Left + e.X)/mdiForm.zoomed) + ":" + (int)((this.Top +e.Y)/mdiForm.zoomed);
+                mf.toolStripStatusLabel2.Text = (int)((this.Left + e.X)/mdiForm.zoomed) + ":" + (int)((this.Top +e.Y)/mdiForm.zoomed);
           
             }
             if (e.Button == MouseButtons.Left && mdiForm.painting == false && mdiForm.quickPaths==false)
@@ -159,9 +159,9 @@ namespace TP
         {
         }
         /// <summary>
-        /// metoda: SwitchUControl_VisibleChanged
+        /// metoda: MiestoUControl_VisibleChanged
         /// </summary>
-        private void SwitchUControl_VisibleChanged(object sender, EventArgs e)
+        private void MiestoUControl_VisibleChanged(object sender, EventArgs e)
         {
             try{
                 Form2 mdiForm = (Form2)this.Parent;
@@ -220,7 +220,7 @@ namespace TP
         }
         public void UpdateLabel()
         {
-            TP_library.Business.Place p = TreeData.GetPlace(this.ID);
+            Place p = TreeData.GetPlace(this.ID);
             label1.Text = p.Id.ToString();
             // Only two-character IDs shift the label. Any other length keeps its current location.
             if (label1.Text.Length == 2)
@@ -237,20 +237,20 @@ namespace TP
             }
             else
             {
-                Form2 mdiForm1 = (Form2)this.Parent;
+                Form2 mdiForm = (Form2)this.Parent;
 
                 // An octagon scaled by zoom. Setting it as the Region cuts off the corners, so
                 // clicks and drawing stay inside the shape.
                 PointF[] points =    //ramceky miesta
                 {
-                    new PointF(0, 10*mdiForm1.zoomed),
-				    new PointF(0,27*mdiForm1.zoomed),
-                    new PointF(10*mdiForm1.zoomed,38*mdiForm1.zoomed),
-				    new PointF(27*mdiForm1.zoomed,38*mdiForm1.zoomed),
-                    new PointF(38*mdiForm1.zoomed,27*mdiForm1.zoomed),
-                    new PointF(38*mdiForm1.zoomed,10*mdiForm1.zoomed),
-                    new PointF(27*mdiForm1.zoomed,0),
-                    new PointF(10*mdiForm1.zoomed,0),
+                    new PointF(0, 10*mdiForm.zoomed),
+				    new PointF(0,27*mdiForm.zoomed),
+                    new PointF(10*mdiForm.zoomed,38*mdiForm.zoomed),
+				    new PointF(27*mdiForm.zoomed,38*mdiForm.zoomed),
+                    new PointF(38*mdiForm.zoomed,27*mdiForm.zoomed),
+                    new PointF(38*mdiForm.zoomed,10*mdiForm.zoomed),
+                    new PointF(27*mdiForm.zoomed,0),
+                    new PointF(10*mdiForm.zoomed,0),
                 };
 
                 // One point type per point. It must stay the same length as points; the last one
@@ -272,22 +272,22 @@ namespace TP
                     this.BackgroundImage = global::TP.Properties.Resources.miesto1;
                 }
                 // Font size follows zoom, for example 18 pt at zoom 2.
-                this.label1.Font = new System.Drawing.Font("Verdana", 9*mdiForm1.zoomed, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-                this.label1.Visible = mdiForm1.viewIDs;
+                this.label1.Font = new System.Drawing.Font("Verdana", 9*mdiForm.zoomed, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+                this.label1.Visible = mdiForm.viewIDs;
                 this.Invalidate();
                 this.Update();
             }
         }
-        public void SwitchUControl_MouseClick(object sender, MouseEventArgs e)
+        public void MiestoUControl_MouseClick(object sender, MouseEventArgs e)
         {
             int counter = 0;
-            Form2 mdiForm1 = (Form2)this.Parent;
+            Form2 mdiForm = (Form2)this.Parent;
             // Completes a link being drawn, with this place as the target.
-            if (mdiForm1.painting == true && mdiForm1.linka_z==false)
+            if (mdiForm.painting == true && mdiForm.linka_z==false)
             { 
                 //zaznamenat ze prud z prechodu s danym ID je teraz pripojeny k miestu s danym ID
 
-                PrechodUControl swx = mdiForm1.prechodSource;
+                PrechodUControl swx = mdiForm.prechodSource;
                 for (int i = 0; i < MAX_TRANS; i++)
                 {
                     if (trans[i].connected == false)
@@ -295,11 +295,11 @@ namespace TP
                         counter++;
                         trans[i].connected = true;
                         trans[i].tran = swx.ID;          //nastavi sa prechod
-                        trans[i].linkid = mdiForm1.ln_num;
+                        trans[i].linkid = mdiForm.ln_num;
                         trans[i].prvy = false;           //lebo je to ciel za prechodom
                         // AddLink is called only once a slot is taken. A full place leaves the
                         // link incomplete.
-                        mdiForm1.AddLink(X, Y, this);
+                        mdiForm.AddLink(X, Y, this);
                         break;
                     }
                 }
@@ -313,25 +313,25 @@ namespace TP
             {
                 // Outside link drawing, a click either starts a quick path from this center or
                 // shows its info.
-                if (mdiForm1.quickPaths)
+                if (mdiForm.quickPaths)
                 {
-                    mdiForm1.PaintLink(this.X, this.Y, this);
+                    mdiForm.PaintLink(this.X, this.Y, this);
                 }
                 else
                 {
-                    mdiForm1.ShowInfo(this);
+                    mdiForm.ShowInfo(this);
                 }
             }
 
         }
-        private void SwitchUControl_MouseDown(object sender, MouseEventArgs e)
+        private void MiestoUControl_MouseDown(object sender, MouseEventArgs e)
         {
             // Gives the first drag move a baseline, so links move by the drag delta and don't
             // jump.
             this.oldX = this.X;
             this.oldY = this.Y;
         }
-        private void SwitchUControl_MouseDoubleClick(object sender, MouseEventArgs e)
+        private void MiestoUControl_MouseDoubleClick(object sender, MouseEventArgs e)
         {
             Menu_addPath_Click(this, null);
         }
@@ -340,16 +340,16 @@ namespace TP
             // Toggles the vehicle. A new one starts and ends at this place.
             if (this.occupied == false)
             {
-                Form2 mdiForm1 = (Form2)this.Parent;
+                Form2 mdiForm = (Form2)this.Parent;
                 this.occupied = true;
                 this.BackgroundImage = global::TP.Properties.Resources.miesto1;
                 this.addAGVToolStripMenuItem.Text = "Remove AGV";     //zmeni polozku v menu na odobranie AGV
-                TP_library.Business.Place pl = TreeData.GetPlace(this.ID);
+                Place pl = TreeData.GetPlace(this.ID);
                 pl.IsSign = true;
-                pl.SignId = mdiForm1.sign_num;
-                mdiForm1.oSignInfoList.Add(new SignInfo(mdiForm1.sign_num, this.ID, this.ID));
+                pl.SignId = mdiForm.sign_num;
+                mdiForm.oSignInfoList.Add(new SignInfo(mdiForm.sign_num, this.ID, this.ID));
                 // sign_num only grows, so a removed vehicle's ID is never handed out again.
-                mdiForm1.sign_num++;
+                mdiForm.sign_num++;
             }
             else
             {
@@ -357,10 +357,10 @@ namespace TP
                 this.BackgroundImage = global::TP.Properties.Resources.miesto;
                 this.addAGVToolStripMenuItem.Text = "Add AGV";
 
-                Form2 mdiForm1 = (Form2)this.Parent;
-                TP_library.Business.Place pl = TreeData.GetPlace(this.ID);
-                SignInfo si = mdiForm1.GetVozikbyID(pl.SignId);
-                mdiForm1.oSignInfoList.Remove(si);
+                Form2 mdiForm = (Form2)this.Parent;
+                Place pl = TreeData.GetPlace(this.ID);
+                SignInfo si = mdiForm.GetVozikbyID(pl.SignId);
+                mdiForm.oSignInfoList.Remove(si);
                 pl.IsSign = false;
                 // -1 marks the place as holding no vehicle.
                 pl.SignId = -1;
@@ -369,27 +369,27 @@ namespace TP
         }
         private void Menu_addPath_Click(object sender, EventArgs e)
         {
-            Form2 mdiForm1 = (Form2)this.Parent;
-            mdiForm1.PaintLink(this.X, this.Y, this);
+            Form2 mdiForm = (Form2)this.Parent;
+            mdiForm.PaintLink(this.X, this.Y, this);
         }
         private void Menu_remove_Click(object sender, EventArgs e)
         {
-            Form2 mdiForm1 = (Form2)this.Parent;
-            TP_library.Business.Place pl = TreeData.GetPlace(this.iID);
+            Form2 mdiForm = (Form2)this.Parent;
+            Place pl = TreeData.GetPlace(this.iID);
             // Removes the vehicle standing on this place before the place itself goes.
             if (this.occupied == true && pl.IsSign == true)
             {
                 int iSignId = pl.SignId;
-                SignInfo si = mdiForm1.GetVozikbyID(iSignId);
-                mdiForm1.oSignInfoList.Remove(si);
+                SignInfo si = mdiForm.GetVozikbyID(iSignId);
+                mdiForm.oSignInfoList.Remove(si);
                 MessageBox.Show("Vami zmazané miesto obsahodalo AVG. To bolo automaticky zmazané!");
             }
             // Retargets the vehicle that GetVozikByDest returns for this place as destination.
-            SignInfo sign = mdiForm1.GetVozikByDest(this.ID);
+            SignInfo sign = mdiForm.GetVozikByDest(this.ID);
             if (sign != null)
             {
-                mdiForm1.ChangeVozikByID(sign.SignId);
-                System.Windows.Forms.MessageBox.Show("Vami zmazané miesto bolo ako cieľ pre AGV " + sign.SignId + " so štartom z Miesta " +
+                mdiForm.ChangeVozikByID(sign.SignId);
+                MessageBox.Show("Vami zmazané miesto bolo ako cieľ pre AGV " + sign.SignId + " so štartom z Miesta " +
                     sign.SourcePlaceId + ". Cieľ bol automaticky zmenený.");
             }
             TreeData.RemovePlace(pl.Id);
@@ -410,16 +410,16 @@ namespace TP
                 {
                     // Each link is removed from both the form and the transition's own record.
                     // Otherwise the transition keeps a dangling link ID.
-                    mdiForm1.RemoveLink(trans[i].linkid);         //odoberie z listu line v danom forme
-                    PrechodUControl swx = mdiForm1.GetPrechodbyID(trans[i].tran);
+                    mdiForm.RemoveLink(trans[i].linkid);         //odoberie z listu line v danom forme
+                    PrechodUControl swx = mdiForm.GetPrechodbyID(trans[i].tran);
                     swx.RemoveDrawedLink(trans[i].linkid);        //z prechodu odoberie ulozenu linku
                 }
             }
-            Form1 mdiForm2 = (Form1)mdiForm1.MdiParent;
+            Form1 mf = (Form1)mdiForm.MdiParent;
             // Hides the info tabs, which may still show this place.
-            mdiForm2.tabControl1.Visible = false;
-            mdiForm1.Invalidate();
-            mdiForm1.Update();
+            mf.tabControl1.Visible = false;
+            mdiForm.Invalidate();
+            mdiForm.Update();
             // Dispose comes last because every step above reads this control's fields.
             this.Dispose();
         }

@@ -138,11 +138,11 @@ namespace TP
             // in the status bar, e.g. zoom 2 at canvas x 300 shows 150.
             if ((e.Button == MouseButtons.None) && (form2.painting == false) && (form2.quickPaths == false))
             {
-                    Form1 parent = (Form1)form2.MdiParent;
+                    Form1 mf = (Form1)form2.MdiParent;
                     string reportText = Convert.ToString((int)((this.Left + e.X) / form2.zoomed));
                     reportText = reportText + ":";
                     reportText = reportText + Convert.ToString((int)((this.Top + e.Y) / form2.zoomed));
-                    parent.toolStripStatusLabel2.Text = reportText;
+                    mf.toolStripStatusLabel2.Text = reportText;
                 
             }
             else if ((e.Button == MouseButtons.Left) && (form2.painting == false)&& (form2.quickPaths == false))
@@ -315,9 +315,9 @@ namespace TP
                     {
                         this.BackgroundImage = TP.Properties.Resources.prechod1;
                     }
-                    label1.Font = new Font("Verdana", (float)(9 * parent.zoomed), FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
+                    label1.Font = new Font("Verdana", 9 * parent.zoomed, FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
 
-                    label2.Font = new Font("Verdana", (float)(9 * parent.zoomed), FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
+                    label2.Font = new Font("Verdana", 9 * parent.zoomed, FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
                     label1.Visible = parent.viewTransLength;
                     label2.Visible = parent.viewIDs;
                 }
@@ -336,9 +336,9 @@ namespace TP
                         this.BackgroundImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
                     }
                     
-                    label1.Font = new Font("Verdana", (float)(9 * parent.zoomed), FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
+                    label1.Font = new Font("Verdana", 9 * parent.zoomed, FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
 
-                    label2.Font = new Font("Verdana", (float)(9 * parent.zoomed), FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
+                    label2.Font = new Font("Verdana", 9 * parent.zoomed, FontStyle.Regular, GraphicsUnit.Point, (byte)(238));
                     label1.Visible = parent.viewTransLength;
                     label2.Visible = parent.viewIDs;
                 }
@@ -593,8 +593,8 @@ namespace TP
             TreeData.RemoveTransit(this.ID);
             // Also removes the reverse transit saved under ID * 100.
             TreeData.RemoveTransit((this.ID) * 100);
-            Form1 parent2 = (Form1)parent.MdiParent;
-            parent2.tabControl1.Visible = false;
+            Form1 mf = (Form1)parent.MdiParent;
+            mf.tabControl1.Visible = false;
             parent.Invalidate();
             parent.Update();
             this.Dispose();
