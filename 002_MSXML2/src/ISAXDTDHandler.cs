@@ -8,8 +8,8 @@ using System.Runtime.InteropServices;
 /// </summary>
 [global::System.Runtime.InteropServices.ComImport()]
 [global::System.Runtime.InteropServices.Guid("E15C1BAF-AFB3-4D60-8C36-19A8C45DEFED")]
-[global::System.Runtime.InteropServices.InterfaceType(1)]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
 public interface ISAXDTDHandler
 {
     /// <summary>

@@ -8,8 +8,8 @@ using System.Runtime.InteropServices;
 /// </summary>
 [global::System.Runtime.InteropServices.ComImport()]
 [global::System.Runtime.InteropServices.Guid("862629AC-771A-47B2-8337-4E6843C1BE90")]
-[global::System.Runtime.InteropServices.InterfaceType(1)]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
 public interface ISAXDeclHandler
 {
     /// <summary>

@@ -4,8 +4,8 @@ using System.Runtime.InteropServices;
 
 [global::System.Runtime.InteropServices.ComImport()]
 [global::System.Runtime.InteropServices.Guid("99BCA7BD-E8C4-4D5F-A0CF-6D907901FF07")]
-[global::System.Runtime.InteropServices.InterfaceType(1)]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
 public interface ISAXEntityResolver
 {
     /// <summary>

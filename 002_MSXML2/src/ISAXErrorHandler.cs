@@ -8,8 +8,8 @@ using System.Runtime.InteropServices;
 /// </summary>
 [global::System.Runtime.InteropServices.ComImport()]
 [global::System.Runtime.InteropServices.Guid("A60511C4-CCF5-479E-98A3-DC8DC545B7D0")]
-[global::System.Runtime.InteropServices.InterfaceType(1)]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
 public interface ISAXErrorHandler
 {
     /// <summary>

@@ -5,8 +5,8 @@ using System.Runtime.InteropServices;
 [global::System.Runtime.InteropServices.ComImport()]
 [global::System.Runtime.InteropServices.Guid("9B7E472A-0DE4-4640-BFF3-84D38A051C31")]
 [global::System.Runtime.InteropServices.ComConversionLoss]
-[global::System.Runtime.InteropServices.InterfaceType(1)]
-[global::System.Runtime.InteropServices.TypeLibType((short)0x0010)]
+[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+[TypeLibType(TypeLibTypeFlags.FHidden)]
 public interface ISAXLocator
 {
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.InternalCall)]

@@ -120,7 +120,7 @@ namespace MSXML2
     /// Dispatch-only source interface: the component raises these events through IDispatch by
     /// DispId, so the DispIds here, not the method names, decide which handler runs.
     /// </summary>
-    [ComImport, TypeLibType((short)0x1010), Guid("3EFAA427-272F-11D2-836F-0000F87A7782"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FHidden), Guid("3EFAA427-272F-11D2-836F-0000F87A7782"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface XMLDOMDocumentEvents
     {
         // Events
