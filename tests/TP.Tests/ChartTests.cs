@@ -9,7 +9,7 @@ using Xunit;
 namespace TP.Tests
 {
     /// <summary>
-    /// Jobs 1 to 16 of JOBS.md, each from the program's start.
+    /// The main window and its chart, each test from the program's start.
     /// </summary>
     public class ChartTests : Gui
     {

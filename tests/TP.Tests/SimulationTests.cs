@@ -7,7 +7,7 @@ using Xunit;
 namespace TP.Tests
 {
     /// <summary>
-    /// Jobs 17 to 21: the simulation of the demo chart, run from the main window.
+    /// The simulation of the demo chart, run from the main window.
     /// </summary>
     public class SimulationTests : Gui
     {
