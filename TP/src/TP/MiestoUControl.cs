@@ -379,8 +379,7 @@ namespace TP
             // Removes the vehicle standing on this place before the place itself goes.
             if (this.occupied == true && pl.IsSign == true)
             {
-                int iSignId = pl.SignId;
-                SignInfo si = mdiForm.GetVozikbyID(iSignId);
+                SignInfo si = mdiForm.GetVozikbyID(pl.SignId);
                 mdiForm.oSignInfoList.Remove(si);
                 MessageBox.Show("Vami zmazané miesto obsahodalo AVG. To bolo automaticky zmazané!");
             }

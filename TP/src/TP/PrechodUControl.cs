@@ -112,13 +112,11 @@ namespace TP
         {
             get
             {
-                Transit vah = TreeData.GetTransit(this.ID);
-                return vah.Length;
+                return TreeData.GetTransit(this.ID).Length;
             }
             set
             {
-                Transit vah = TreeData.GetTransit(this.ID);
-                vah.Length = value;
+                TreeData.GetTransit(this.ID).Length = value;
                 TreeData.GetTransit(this.ID * 100).Length = value;
                 this.UpdateLabel();
                 this.Refresh();

@@ -11,18 +11,17 @@ namespace TP_library.Business
     /// </summary>
     public class PathNotFoundException : ApplicationException
     {
-        private int sID; private int spID;
+        private int iSignId; private int iStartPlaceId;
         public PathNotFoundException(int id, int pid)
         {
-            sID = id;
-            spID = pid;
+            iSignId = id;
+            iStartPlaceId = pid;
         }
         public override string Message
         {
             get
             {
-                string sMessage = "AGV s číslom " + sID + " so štartom v " + spID + " má zadaný neexistujúci alebo nedosiahnuteľný cieľ. Simulácia sa nespustí.";
-                return sMessage;
+                return "AGV s číslom " + iSignId + " so štartom v " + iStartPlaceId + " má zadaný neexistujúci alebo nedosiahnuteľný cieľ. Simulácia sa nespustí.";
             }
         }
 
